@@ -37,7 +37,7 @@ namespace SubCommander
         Texture2D bar1;
         Texture2D bar2;
 
-        GameState currentGameState = GameState.Level3;
+        GameState currentGameState = GameState.MainMenu;
 
         KeyboardState prevState;
         GamePadState prevGPState;
@@ -63,6 +63,7 @@ namespace SubCommander
         public Game1()
         {
             graphics = new GraphicsDeviceManager(this);
+            graphics.PreferredBackBufferHeight = 600;
             Content.RootDirectory = "Content";
         }
         protected override void Initialize()
@@ -212,7 +213,7 @@ namespace SubCommander
                 // Move receives the game state by ref because it can change the state, for example
                 // at the level end. It also updates tileMove, which is the scroll offset added to
                 // every world X when drawing.
-                playerSub.Move(ref tileMove, ref currentGameState, levelWidth, gameTime.TotalRealTime.TotalSeconds);
+                playerSub.Move(ref tileMove, ref currentGameState, levelWidth, gameTime.TotalGameTime.TotalSeconds);
             }
             switch (currentGameState)
             {
@@ -309,15 +310,15 @@ namespace SubCommander
                         (GamePad.GetState(PlayerIndex.One).IsButtonDown(Buttons.A) && prevGPState.IsButtonUp(Buttons.A)) ||
                         (GamePad.GetState(PlayerIndex.One).IsButtonDown(Buttons.RightTrigger) && prevGPState.IsButtonUp(Buttons.RightTrigger)))
                     {
-                        // Player torpedoes have a 2 second cooldown based on real time since the
+                        // Player torpedoes have a 2 second cooldown based on game time since the
                         // last shot.
-                        if(gameTime.TotalRealTime.TotalSeconds > playerLastFire + 2)
+                        if(gameTime.TotalGameTime.TotalSeconds > playerLastFire + 2)
                         {
                             // The torpedo spawns 100 px right and 25 px below the sub's position,
                             // ahead of and level with the hull.
                             torpedoes.Add(new torpedo(this, new Vector2(playerSub.position.X + 100, playerSub.position.Y + 25),
                                                           ref currentGameState, true));
-                            playerLastFire = (float)gameTime.TotalRealTime.TotalSeconds;
+                            playerLastFire = (float)gameTime.TotalGameTime.TotalSeconds;
                         }                       
                     }
                     if (torpedoes.Count > 0)
@@ -355,12 +356,12 @@ namespace SubCommander
                     // The enemy fires only while it is more than 50 px to the right of the player.
                     // The interval comes from rand.Next(2,6), so it is 2 to 5 seconds and is
                     // re-rolled every frame rather than fixed per shot.
-                    if (enemy.position.X > playerSub.position.X + 50 && gameTime.TotalRealTime.TotalSeconds >= enemy.lastFire + rand.Next(2,6))
+                    if (enemy.position.X > playerSub.position.X + 50 && gameTime.TotalGameTime.TotalSeconds >= enemy.lastFire + rand.Next(2,6))
                     {
                         // If the player has not moved for 2 seconds, prevPos is set to the current
                         // position so the lead term below becomes zero and the enemy aims straight
                         // at the sub.
-                        if (gameTime.TotalRealTime.TotalSeconds - playerSub.lastMoveTime >= 2)
+                        if (gameTime.TotalGameTime.TotalSeconds - playerSub.lastMoveTime >= 2)
                         {
                             playerSub.prevPos = playerSub.position;
                         }
@@ -370,7 +371,7 @@ namespace SubCommander
                         enemy.firingVector = playerSub.position + (playerSub.position - playerSub.prevPos);
                         torpedoes.Add(new torpedo(this, new Vector2(enemy.position.X, enemy.position.Y),
                                                   enemy.firingVector, ref currentGameState, false));
-                        enemy.lastFire = gameTime.TotalRealTime.TotalSeconds;
+                        enemy.lastFire = gameTime.TotalGameTime.TotalSeconds;
                     }
                     enemy.move();
                     break;
@@ -451,7 +452,7 @@ namespace SubCommander
 
                 case GameState.Victory:
                     // The Victory screen uses a custom teal clear colour instead of black.
-                    GraphicsDevice.Clear(new Microsoft.Xna.Framework.Graphics.Color(15, 94, 107));
+                    GraphicsDevice.Clear(new Color(15, 94, 107));
                     GamePadState state1 = GamePad.GetState(PlayerIndex.One);
                     if (state1.IsConnected)
                     {
