@@ -96,6 +96,8 @@ namespace SubCommander
                     tileMove = 0;                                               //Reset so the sonar correctly moves within level 3 from start.
 
                 }
+                // The hit box goes with the sub to the new level's start.
+                collisionRect = new Rectangle((int)position.X, (int)position.Y, collisionRect.Width, collisionRect.Height);
             }
             else if (state == GameState.Level3)
             {

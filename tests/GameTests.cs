@@ -115,6 +115,7 @@ public class GameTests : IClassFixture<GameFixture>
         }
         Assert.Equal(GameState.Level2, state);
         Assert.Equal(new Vector2(2, 200), player.position);
+        Assert.Equal(new Rectangle(2, 200, 144, 26), player.collisionRect);
         Assert.Equal(-2, tileMove);
         Assert.Equal(80.2f, player.health, 3);
 
@@ -125,6 +126,11 @@ public class GameTests : IClassFixture<GameFixture>
         }
         Assert.Equal(GameState.Level3, state);
         Assert.Equal(new Vector2(1, 200), player.position);
+        Assert.Equal(new Rectangle(1, 200, 144, 26), player.collisionRect);
+        torpedo shot = new torpedo(game, new Vector2(600, 210), player.position, ref state, false);
+        for (int i = 0; i < 200 && !shot.checkCollision(player); i++)
+            shot.move();
+        Assert.True(shot.checkCollision(player));
 
         // Level 3 has a wall at x 800.
         for (int i = 0; i < 500; i++)
