@@ -80,7 +80,7 @@ public class GameTests : IClassFixture<GameFixture>
         sub player = SubAt(300, 200);
         GameState state = GameState.Level1;
         int moves = 0;
-        while (!charge.checkCollision(ref player, ref state))
+        while (!charge.checkCollision(ref player, ref state) && moves < 100)
         {
             charge.move();
             moves++;
@@ -108,11 +108,14 @@ public class GameTests : IClassFixture<GameFixture>
         player.health = 40;
         GameState state = GameState.Level1;
         float tileMove = 0;
-        while (state == GameState.Level1)
+        // Game1 sets the velocity each frame before it moves the sub.
+        void Step(Vector2 velocity)
         {
-            player.velocity = new Vector2(2, 0);
+            player.velocity = velocity;
             player.Move(ref tileMove, ref state, 6400, 0);
         }
+        while (state == GameState.Level1)
+            Step(new Vector2(2, 0));
         Assert.Equal(GameState.Level2, state);
         Assert.Equal(new Vector2(2, 200), player.position);
         Assert.Equal(new Rectangle(2, 200, 144, 26), player.collisionRect);
@@ -120,10 +123,7 @@ public class GameTests : IClassFixture<GameFixture>
         Assert.Equal(80.2f, player.health, 3);
 
         while (state == GameState.Level2)
-        {
-            player.velocity = new Vector2(1, 0);
-            player.Move(ref tileMove, ref state, 6400, 0);
-        }
+            Step(new Vector2(1, 0));
         Assert.Equal(GameState.Level3, state);
         Assert.Equal(new Vector2(1, 200), player.position);
         Assert.Equal(new Rectangle(1, 200, 144, 26), player.collisionRect);
@@ -135,8 +135,7 @@ public class GameTests : IClassFixture<GameFixture>
         // Level 3 has a wall at x 800.
         for (int i = 0; i < 500; i++)
         {
-            player.velocity = new Vector2(2, 0);
-            player.Move(ref tileMove, ref state, 6400, 0);
+            Step(new Vector2(2, 0));
             Assert.True(player.position.X + player.size.X <= 800);
         }
     }
