@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
@@ -42,10 +43,12 @@ public class GameTests : IClassFixture<GameFixture>
     }
 
     [Fact]
-    public void GameStartsWithAllContentInAnEightHundredBySixHundredWindow()
+    public void GameStartsOnTheMainMenuInAnEightHundredBySixHundredWindow()
     {
         Assert.Equal(800, game.GraphicsDevice.PresentationParameters.BackBufferWidth);
         Assert.Equal(600, game.GraphicsDevice.PresentationParameters.BackBufferHeight);
+        FieldInfo state = typeof(Game1).GetField("currentGameState", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.Equal(GameState.MainMenu, state.GetValue(game));
     }
 
     [Fact]
