@@ -76,9 +76,9 @@ namespace SubCommander
         {
             dest = targetLoc;
             //This keeps track of if the target is behind the player.
-            direction = new Vector2(1, 1);
-            // Same sign flip as in fire, written from the other side so the result also points
-            // toward targetLoc.
+            // Normalize(position - dest) points away from targetLoc on both axes, so both signs
+            // flip, whichever side of the torpedo the target is on.
+            direction = new Vector2(-1, -1);
             if (position.X > dest.X)   //Sign change if target is behind.
                 direction.X = -1;
             if (position.Y > dest.Y)   //Signe change if target is above.

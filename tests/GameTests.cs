@@ -165,15 +165,19 @@ public class GameTests : IClassFixture<GameFixture>
     public void EnemyTorpedoHitsTheSubItWasAimedAtAndKeepsGoingPastItsAim()
     {
         GameState state = GameState.Level3;
-        sub player = SubAt(200, 200);
-        torpedo shot = new torpedo(game, new Vector2(600, 300), player.position, ref state, false);
-        int moves = 0;
-        while (!shot.checkCollision(player) && moves < 1000)
+        sub player = SubAt(200, 300);
+        // The enemy fires from below the sub and from above it.
+        foreach (float y in new[] { 400f, 200f })
         {
-            shot.move();
-            moves++;
+            torpedo shot = new torpedo(game, new Vector2(600, y), player.position, ref state, false);
+            int moves = 0;
+            while (!shot.checkCollision(player) && moves < 1000)
+            {
+                shot.move();
+                moves++;
+            }
+            Assert.True(shot.checkCollision(player));
         }
-        Assert.True(shot.checkCollision(player));
 
         torpedo miss = new torpedo(game, new Vector2(600, 300), new Vector2(400, 300), ref state, false);
         for (int i = 0; i < 50; i++)
