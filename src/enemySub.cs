@@ -13,9 +13,9 @@ namespace SubCommander
     {
         /// <summary>
         /// log.txt is overwritten each time an enemySub is built and is written on every step
-        /// toward a target.
+        /// toward a target, each line straight through to the file.
         /// </summary>
-        private StreamWriter log = new StreamWriter(new FileStream("log.txt", FileMode.Create, FileAccess.Write));
+        private StreamWriter log = new StreamWriter(new FileStream("log.txt", FileMode.Create, FileAccess.Write)) { AutoFlush = true };
         
         private Vector2 direction; //Is either + or -. Used for math on moving.
         private Vector2 moveVector; //Keeps track of movement plane.
@@ -58,9 +58,9 @@ namespace SubCommander
             // If the sub starts at (0,0) this normalizes a zero vector.
             moveVector = Vector2.Normalize(position - target) * direction;
 
-            // Targets are drawn from x 250 to 649 and y 150 to ScreenHeight + 49; Next's upper
+            // Targets are drawn from x 250 to 649 and y 150 to ScreenHeight - 101; Next's upper
             // bound is exclusive.
-            bounds = new Rectangle(250, 150, 400, ScreenHeight - 100);
+            bounds = new Rectangle(250, 150, 400, ScreenHeight - 250);
             target = new Vector2(rand.Next(bounds.Left, bounds.Right), rand.Next(bounds.Top, bounds.Bottom));
 
             lastFire = 0;

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
@@ -216,8 +217,6 @@ public class GameTests : IClassFixture<GameFixture>
     {
         enemySub enemy = new enemySub(null, new Vector2(500, 500), new Vector2(144, 26), 6400, 600, 100f);
         Vector2 first = enemy.target;
-        Assert.InRange(first.X, 250, 649);
-        Assert.InRange(first.Y, 150, 649);
         int moves = 0;
         while (enemy.target == first && moves < 2000)
         {
@@ -227,5 +226,17 @@ public class GameTests : IClassFixture<GameFixture>
         Assert.NotEqual(first, enemy.target);
         Assert.True(Math.Abs(enemy.position.X - first.X) < 2 && Math.Abs(enemy.position.Y - first.Y) < 2);
         Assert.Equal(new Rectangle((int)enemy.position.X - 1, (int)enemy.position.Y - 1, 146, 28), enemy.collisionRect);
+        // Each step is in the log as soon as it is taken: four lines a step.
+        Assert.Equal(4 * (moves - 1), File.ReadAllLines("log.txt").Length);
+
+        // Targets keep the whole sub on the screen, above the health bars.
+        for (int i = 0; i < 20; i++)
+        {
+            Vector2 target = enemy.target;
+            Assert.InRange(target.X, 250, 649);
+            Assert.InRange(target.Y, 150, 499);
+            for (moves = 0; enemy.target == target && moves < 2000; moves++)
+                enemy.move();
+        }
     }
 }
