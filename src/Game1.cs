@@ -275,7 +275,7 @@ namespace SubCommander
                                 if(s.charges[i].checkCollision(ref playerSub, ref currentGameState))
                                 {
                                     soundBank.PlayCue("explosion");
-                                    s.charges.RemoveAt(i);
+                                    s.charges.RemoveAt(i--);
                                 }
                             }
                         }
@@ -293,14 +293,14 @@ namespace SubCommander
                             // cannot hit twice.
                             playerSub.takeDamage(25, ref currentGameState);
                             soundBank.PlayCue("explosion");
-                            mines.RemoveAt(i);
+                            mines.RemoveAt(i--);
                             continue;
                         }
                         // Mines more than 100 px behind the player are discarded so the list
                         // shrinks as the level scrolls.
                         if (mines[i].position.X < playerSub.position.X - 100)
                         {
-                            mines.RemoveAt(i);
+                            mines.RemoveAt(i--);
                         }
                     }
                     break;
@@ -331,7 +331,7 @@ namespace SubCommander
                             if (torpedoes[i].position.X >= 1000 || torpedoes[i].position.X <= 0 ||torpedoes[i].position.Y < 150 ||
                                 torpedoes[i].position.Y > graphics.PreferredBackBufferHeight)
                             {
-                                torpedoes.RemoveAt(i);
+                                torpedoes.RemoveAt(i--);
                                 continue;
                             }
                             torpedoes[i].move();
@@ -341,14 +341,14 @@ namespace SubCommander
                             if (torpedoes[i].isPlayerOwned && torpedoes[i].checkCollision(enemy)){
                                 soundBank.PlayCue("explosion");
                                 enemy.takeDamage(20, ref currentGameState);
-                                torpedoes.RemoveAt(i);                               
+                                torpedoes.RemoveAt(i--);                               
                                 continue;
                             }
                             else if(!(torpedoes[i].isPlayerOwned) && torpedoes[i].checkCollision(playerSub))
                             {
                                 soundBank.PlayCue("explosion");
                                 playerSub.takeDamage(50, ref currentGameState);
-                                torpedoes.RemoveAt(i);
+                                torpedoes.RemoveAt(i--);
                             }
                         }
                     }                   
