@@ -137,8 +137,8 @@ namespace SubCommander
                 controlsImg = Content.Load<Texture2D>("manual_kb");
             }
             Font1 = Content.Load<SpriteFont>("font1");
-            // FontPos is a field. The Briefing and Manual screens overwrite its Y with height -
-            // 50, and that Y stays in effect for every later screen drawn at FontPos.
+            // FontPos is a field. The Briefing and Manual screens draw their line at its X and 50
+            // px above the bottom, and leave FontPos itself as it is for the other screens.
             FontPos = new Vector2(graphics.GraphicsDevice.Viewport.Width / 2, graphics.GraphicsDevice.Viewport.Height / 3 * 2);
 
             // These XACT project files must match the compiled audio content, because the
@@ -428,8 +428,8 @@ namespace SubCommander
                         message = "Press \"Enter\" to return to the menu.";
                     }
                     Vector2 fontorigin3 = Font1.MeasureString(message) / 2;
-                    FontPos.Y = graphics.PreferredBackBufferHeight - 50;
-                    spriteBatch.DrawString(Font1, message, FontPos, Color.Black, 0, fontorigin3, 1.0f, SpriteEffects.None, 0.5f);
+                    Vector2 fontPos3 = new Vector2(FontPos.X, graphics.PreferredBackBufferHeight - 50);
+                    spriteBatch.DrawString(Font1, message, fontPos3, Color.Black, 0, fontorigin3, 1.0f, SpriteEffects.None, 0.5f);
                     break;
 
                 case GameState.Manual:
@@ -446,8 +446,8 @@ namespace SubCommander
                         message = "Press \"Enter\" to return to the menu.";
                     }
                     Vector2 fontorigin4 = Font1.MeasureString(message) / 2;
-                    FontPos.Y = graphics.PreferredBackBufferHeight - 50;
-                    spriteBatch.DrawString(Font1, message, FontPos, Color.Black, 0, fontorigin4, 1.0f, SpriteEffects.None, 0.5f);
+                    Vector2 fontPos4 = new Vector2(FontPos.X, graphics.PreferredBackBufferHeight - 50);
+                    spriteBatch.DrawString(Font1, message, fontPos4, Color.Black, 0, fontorigin4, 1.0f, SpriteEffects.None, 0.5f);
                     break;
 
                 case GameState.Victory:
