@@ -65,9 +65,9 @@ namespace SubCommander
         /// Used to move the player.
         /// </summary>
         /// <param name="tileMove">Global offset to keep updated for sonar.</param>
-        /// <param name="state">The state of the game, in order to advance the plvel.</param>
+        /// <param name="state">The state of the game, in order to advance the level.</param>
         /// <param name="levelSize">Size of the level, basically tileMove and here combined</param>
-        /// <param name="time">Used to update monarTime last move.</param>
+        /// <param name="time">Used to update lastMoveTime.</param>
         public void Move(ref float tileMove, ref GameState state, int levelSize, double time)
         {
             prevPos = position;
