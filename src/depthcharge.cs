@@ -87,13 +87,8 @@ namespace SubCommander
         /// <returns>True if the depthcharge collides with the player, false if the depthcharge does not collide with the player.</returns>
         public bool checkCollision(ref sub player, ref GameState state)
         {
-            float distance = 0;
-
             if (collisionRect.Intersects(player.collisionRect))
             {
-                // The distance between the two rectangle centres is computed here, but the result
-                // does not change the damage or the return value.
-                distance = (float)Math.Sqrt(Math.Pow(player.collisionRect.Center.X - collisionRect.Center.X, 2) + Math.Pow(player.collisionRect.Center.Y - collisionRect.Center.Y, 2));
                 // Every overlap found deals 20 damage, so a charge left in contact keeps damaging
                 // on each check unless the caller removes it after a true result.
                 player.takeDamage(20, ref state);
