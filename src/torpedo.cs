@@ -79,10 +79,6 @@ namespace SubCommander
             // Normalize(position - dest) points away from targetLoc on both axes, so both signs
             // flip, whichever side of the torpedo the target is on.
             direction = new Vector2(-1, -1);
-            if (position.X > dest.X)   //Sign change if target is behind.
-                direction.X = -1;
-            if (position.Y > dest.Y)   //Signe change if target is above.
-                direction.Y = -1;
             moveVector = Vector2.Normalize(position - dest) * direction;
         }
 
