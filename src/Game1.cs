@@ -86,7 +86,7 @@ namespace SubCommander
                 bgTemp.height = 800;
                 bgTemp.width = 800;
                 backgrounds.Add(bgTemp);
-                levelWidth += 800;
+                levelWidth += bgTemp.width;
             }
 
             playerSubImg = Content.Load<Texture2D>("ssn");
