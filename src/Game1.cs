@@ -369,7 +369,7 @@ namespace SubCommander
                         // last displacement. Position (100,200) with prevPos (80,190) gives a
                         // firing vector of (120,210).
                         enemy.firingVector = playerSub.position + (playerSub.position - playerSub.prevPos);
-                        torpedoes.Add(new torpedo(this, new Vector2(enemy.position.X, enemy.position.Y),
+                        torpedoes.Add(new torpedo(this, enemy.position,
                                                   enemy.firingVector, ref currentGameState, false));
                         enemy.lastFire = gameTime.TotalGameTime.TotalSeconds;
                     }
@@ -398,8 +398,7 @@ namespace SubCommander
             switch (currentGameState)
             {
                 case GameState.MainMenu:
-                    GamePadState state = GamePad.GetState(PlayerIndex.One);
-                    if (state.IsConnected)
+                    if (GamePad.GetState(PlayerIndex.One).IsConnected)
                     {
                         message = "(A) : Begin | (B) : Mission Briefing | (X) : Owner's Manual";
                     }
@@ -418,8 +417,7 @@ namespace SubCommander
                     GraphicsDevice.Clear(Color.White);
                     spriteBatch.Draw(briefImg, new Vector2((graphics.PreferredBackBufferWidth - briefImg.Width) / 2, 0), Color.White);
 
-                    GamePadState briefState = GamePad.GetState(PlayerIndex.One);
-                    if (briefState.IsConnected)
+                    if (GamePad.GetState(PlayerIndex.One).IsConnected)
                     {
                         message = "Press \"A\" to return to the menu.";
                     }
@@ -436,8 +434,7 @@ namespace SubCommander
                     GraphicsDevice.Clear(Color.White);
                     spriteBatch.Draw(controlsImg, new Vector2((graphics.PreferredBackBufferWidth - controlsImg.Width) / 2, 0), Color.White);
 
-                    GamePadState manualState = GamePad.GetState(PlayerIndex.One);
-                    if (manualState.IsConnected)
+                    if (GamePad.GetState(PlayerIndex.One).IsConnected)
                     {
                         message = "Press \"A\" to return to the menu.";
                     }
@@ -453,8 +450,7 @@ namespace SubCommander
                 case GameState.Victory:
                     // The Victory screen uses a custom teal clear colour instead of black.
                     GraphicsDevice.Clear(new Color(15, 94, 107));
-                    GamePadState state1 = GamePad.GetState(PlayerIndex.One);
-                    if (state1.IsConnected)
+                    if (GamePad.GetState(PlayerIndex.One).IsConnected)
                     {
                         message = "Press \"Back\" to exit.";
                     }
@@ -468,8 +464,7 @@ namespace SubCommander
                     break;
 
                 case GameState.Failure:
-                    GamePadState stateFail = GamePad.GetState(PlayerIndex.One);
-                    if (stateFail.IsConnected)
+                    if (GamePad.GetState(PlayerIndex.One).IsConnected)
                     {
                         message = "Press \"Back\" to exit.";
                     }
